@@ -1,0 +1,86 @@
+namespace CodeFirstMVC3.Service
+{
+    using System;
+    using System.Collections.Generic;
+    using CodeFirstMVC3.DataAccess.Model;
+    using CodeFirstMVC3.DataAccess;
+    using CodeFirstMVC3.Domain.DataAccess;
+    using CodeFirstMVC3.Domain.Service;
+    using CodeFirstMVC3.Domain.Model;
+
+    public class MemberService : IMemberService
+    {
+        private readonly IRepository<DataAccess.Model.Member> _repository;
+        public MemberService(IRepository<DataAccess.Model.Member> repository)
+        {
+            _repository = repository;
+        }
+        public IMember New()
+        {
+            return _repository.NewEntity();
+        }
+
+        public void Add(IMember entity)
+        {
+            _repository.Add(entity as DataAccess.Model.Member);
+            _repository.Save();
+        }
+
+        public void Edit(IMember entity)
+        {
+            Member p = entity as Member;
+            _repository.Save();
+        }
+
+        public void Remove(IMember entity)
+        {
+            _repository.Remove(entity as DataAccess.Model.Member);
+            _repository.Save();
+        }
+
+        public IMember Get(int id)
+        {
+            return _repository.Get(p => p.Id == id);
+        }
+
+        public IMember Get(Func<IMember, bool> predicate)
+        {
+            return _repository.Get(predicate);
+        }
+
+        public int GetCount(Func<IMember, bool> perdicate = null)
+        {
+            if (perdicate == null)
+                return _repository.GetCount(p => true);
+            else
+                return _repository.GetCount(perdicate);
+        }
+
+        public IEnumerable<IMember> GetAll(Func<IMember, bool> predicate = null, int start = 0, int count = 6)
+        {
+            if (predicate == null)
+                return _repository.GetAll(p => true);
+            else if (start == 0)
+            {
+                return _repository.GetAll(predicate);
+            }
+            else
+                return _repository.GetAll(predicate, start, count);
+        }
+        public IMember Authenticate(string username, string password)
+        {
+            Member M = _repository.Get(p => p.Username == username);
+            if (M == null)
+                return null;
+            string _pass = PasswordGenerator.GetHashPassword(password);
+            if (!String.Equals(_pass, password))
+                return null;
+            return M;
+        }
+
+        public bool Contain(string username)
+        {
+            return !(_repository.Get(p => p.Username == username) == null);
+        }
+    }
+}
