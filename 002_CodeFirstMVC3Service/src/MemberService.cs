@@ -73,7 +73,7 @@ namespace CodeFirstMVC3.Service
             if (M == null)
                 return null;
             string _pass = PasswordGenerator.GetHashPassword(password);
-            if (!String.Equals(_pass, password))
+            if (!String.Equals(_pass, M.Password))
                 return null;
             return M;
         }

@@ -64,6 +64,22 @@ namespace CodeFirstMVC3.Tests
         }
 
         [Fact]
+        public void MembersSignInOnlyWithTheirPassword()
+        {
+            IMemberService members = Members();
+            IMember ann = members.New();
+            ann.Username = "ann";
+            ann.Password = PasswordGenerator.GetHashPassword("pw");
+            members.Add(ann);
+            members = Members();
+            Assert.Equal(ann.Id, members.Authenticate("ann", "pw").Id);
+            Assert.Null(members.Authenticate("ann", "wrong"));
+            Assert.Null(members.Authenticate("bob", "pw"));
+            Assert.True(members.Contain("ann"));
+            Assert.False(members.Contain("bob"));
+        }
+
+        [Fact]
         public void CountsAndPages()
         {
             IJobService jobs = new JobService(new Repository<Job>(Context()));
