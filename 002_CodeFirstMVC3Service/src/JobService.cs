@@ -59,7 +59,7 @@ namespace CodeFirstMVC3.Service
         public IEnumerable<IJob> GetAll(Func<IJob, bool> predicate = null, int start = 0, int count = 6)
         {
             if (predicate == null)
-                return _repository.GetAll(p => true);
+                return GetAll(p => true, start, count);
             else if (start == 0)
             {
                 return _repository.GetAll(predicate);

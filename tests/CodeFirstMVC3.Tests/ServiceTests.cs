@@ -91,6 +91,7 @@ namespace CodeFirstMVC3.Tests
             Assert.Equal(7, jobs.GetAll().Count());
             Assert.Equal(6, jobs.GetAll(notFirst).Count());
             Assert.Equal(new[] { 4, 5 }, jobs.GetAll(notFirst, 2, 2).Select(j => j.Id));
+            Assert.Equal(new[] { 3, 4 }, jobs.GetAll(null, 2, 2).Select(j => j.Id));
         }
     }
 }
