@@ -28,7 +28,6 @@ namespace CodeFirstMVC3.Service
 
         public void Edit(IJob entity)
         {
-            Job p = entity as Job;
             _repository.Save();
         }
 

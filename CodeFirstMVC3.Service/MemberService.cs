@@ -28,7 +28,6 @@ namespace CodeFirstMVC3.Service
 
         public void Edit(IMember entity)
         {
-            Member p = entity as Member;
             _repository.Save();
         }
 

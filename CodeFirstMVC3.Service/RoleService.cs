@@ -28,7 +28,6 @@ namespace CodeFirstMVC3.Service
 
         public void Edit(IRole entity)
         {
-            Role p = entity as Role;
             _repository.Save();
         }
 

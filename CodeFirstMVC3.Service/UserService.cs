@@ -28,7 +28,6 @@ namespace CodeFirstMVC3.Service
 
         public void Edit(IUser entity)
         {
-            User p = entity as User;
             _repository.Save();
         }
 
