@@ -2,6 +2,7 @@ namespace CodeFirstMVC3.Service
 {
     using System;
     using System.Collections.Generic;
+    using CodeFirstMVC3.Core;
     using CodeFirstMVC3.DataAccess.Model;
     using CodeFirstMVC3.DataAccess;
     using CodeFirstMVC3.Domain.DataAccess;
@@ -55,7 +56,7 @@ namespace CodeFirstMVC3.Service
                 return _repository.GetCount(perdicate);
         }
 
-        public IEnumerable<IMember> GetAll(Func<IMember, bool> predicate = null, int start = 0, int count = 6)
+        public IEnumerable<IMember> GetAll(Func<IMember, bool> predicate = null, int start = 0, int count = ApplicationSettings.PageSize)
         {
             if (predicate == null)
                 return GetAll(p => true, start, count);
