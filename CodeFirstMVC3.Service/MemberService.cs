@@ -69,13 +69,13 @@ namespace CodeFirstMVC3.Service
         }
         public IMember Authenticate(string username, string password)
         {
-            Member M = _repository.Get(p => p.Username == username);
-            if (M == null)
+            Member member = _repository.Get(p => p.Username == username);
+            if (member == null)
                 return null;
-            string _pass = PasswordGenerator.GetHashPassword(password);
-            if (!String.Equals(_pass, M.Password))
+            string hashedPassword = PasswordGenerator.GetHashPassword(password);
+            if (!String.Equals(hashedPassword, member.Password))
                 return null;
-            return M;
+            return member;
         }
 
         public bool Contain(string username)
